@@ -36,6 +36,7 @@ public class AmzBonusRoomChecker : MonoBehaviour {
                 if (result.Length >= 3 && result[0] == "br" && result[1] != "" && result[2] != "") {
                     brName       = result[1].ToString();
                     brStartDate  = result[2].ToString();
+                    succeed = true;
                 }
                 else {
                     Debug.Log("ABR request is failed!");

@@ -2,7 +2,6 @@ using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = strange.extensions.debugger.api.Logger;
 
 public class GameMenuView : strange.extensions.mediation.impl.View
 {

@@ -1,5 +1,6 @@
 using DG.Tweening;
 using Facebook.Unity;
+using HyperCasual.Player;
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using TMPro;
@@ -54,8 +55,7 @@ public class GemItemView : View {
         // Each outcome handler below hides the overlay again.
         gBusyShroud.SetActive(true);
         purchaser.BuyConsumable(productID);
-        // Price is logged in hundredths; the int cast drops any fraction instead of rounding.
-        statsManager.logAttemptPurchaseGems(player.LastPlayedLevelNumber, itemTag.ToString(), amount, (int) (price * 100f));
+        statsManager.logAttemptPurchaseGems(player.LastPlayedLevelNumber, itemTag.ToString(), amount, Mathf.RoundToInt(price * 100f));
     }
 
     public void OnPurchasedSucceeded() {
@@ -89,7 +89,7 @@ public class GemItemView : View {
         gemPurchaseCommand.Execute(itemData);
         
         // Analytic
-        statsManager.logPurchaseCoins(player.LastPlayedLevelNumber, itemTag.ToString(), amount, (int)(price * 100f));
+        statsManager.logPurchaseCoins(player.LastPlayedLevelNumber, itemTag.ToString(), amount, Mathf.RoundToInt(price * 100f));
     }
 
     public void TurnOffSroud() {

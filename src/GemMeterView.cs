@@ -1,5 +1,4 @@
 using System.Collections;
-using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,11 @@
+using HyperCasual.Boosters;
+using HyperCasual.Player;
+using HyperCasual.Start;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 
 using UnityEngine;
+using static Define;
 
 public class HDContext : MVCSContext
 {
@@ -60,6 +64,12 @@ public class HDContext : MVCSContext
             injectionBinder.Bind<LevelEscapeCommand>().ToSingleton().CrossContext();
             injectionBinder.Bind<ElementSpriteProvider>().ToSingleton().CrossContext();
             injectionBinder.Bind<GoalSpriteProvider>().ToSingleton().CrossContext();
+            injectionBinder.Bind<PopupCommand>().ToSingleton().CrossContext();
+            injectionBinder.Bind<GemPurchaseCommand>().ToSingleton().CrossContext();
+            injectionBinder.Bind<LifePurchaseCommand>().ToSingleton().CrossContext();
+            injectionBinder.Bind<StartCommand>().ToSingleton().CrossContext();
+            injectionBinder.Bind<LoadSelfDataFromServerCommand>().ToSingleton().CrossContext();
+            injectionBinder.Bind<PreLevelBoosterEnableCommand>().ToSingleton().CrossContext();
         }
 
         // Called in every context, but bindElement binds only in the root. Each ElementType is the

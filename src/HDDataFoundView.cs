@@ -3,7 +3,7 @@ using strange.extensions.context.impl;
 using UnityEngine;
 
 /// <summary>
-/// Popup whose load action does nothing yet.
+/// Popup that loads the game state found in the cloud.
 /// </summary>
 public class HDDataFoundView : PopupView {
 	public override void OnCancel() {
@@ -11,5 +11,10 @@ public class HDDataFoundView : PopupView {
 	}
 
 	public void OnLoadPressed() {
+		// Closes first: loading restarts the room.
+		OnCancel();
+		HDFirebase.Instance.FindGameStateAsync((HDFirebase.GameState state) => {
+			HDFirebase.Instance.LoadGameState(state, HDRoomRoot.instance.Restart);
+		});
 	}
 }

@@ -222,7 +222,7 @@ public sealed class HDRoomStuffView : MonoBehaviour {
 	}
 
 	public void SetPurchased(bool value = true) {
-		if (!stuffIsPurchased) {
+		if (!stuffIsPurchased && value) {
 			stuffIsPurchased = true;
 		} else if (!value) {
             stuffIsPurchased = false;

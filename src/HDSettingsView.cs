@@ -2,6 +2,7 @@ using System.Collections;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
+using HyperCasual.Player;
 using strange.extensions.context.impl;
 using TMPro;
 
@@ -254,7 +255,7 @@ public class HDSettingsView : PopupView
 
     public void OnDataCollectClicked()
     {
-
+        Application.OpenURL("http://studio.example/about/privacy-policy/");
     }
 
     public void OnInfoClicked()

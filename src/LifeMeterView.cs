@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
-using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using TMPro;
 using UnityEngine;
@@ -36,10 +35,11 @@ public sealed class LifeMeterView : View, ObserverInterface
     protected override void Start() {
         contextView = contextViewGameObject.GetComponent<strange.extensions.context.impl.ContextView>();
         playerLifeTimer.Attach(this);
+        playerLife.Attach(this);
         base.Start();
         SetTimeText();
     }
-    protected override void OnDestroy() { playerLifeTimer.Detach(this); base.OnDestroy(); }
+    protected override void OnDestroy() { playerLifeTimer.Detach(this); playerLife.Detach(this); base.OnDestroy(); }
 
     void ObserverInterface.Update(ObservationSubjectInterface theChangedSubject) {
         if (theChangedSubject == playerLifeTimer) {

@@ -1,6 +1,5 @@
 using HyperCasual.HDRoom;
 using HyperCasual.Player;
-using strange.extensions.command.impl;
 
 namespace HyperCasual.Boosters
 {

@@ -1,6 +1,4 @@
 using HyperCasual.HDRoom;
-using HyperCasual.Rewards;
-using strange.extensions.command.impl;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,0 +1,4 @@
+public interface ObservationSubjectInterface {
+    void Attach(ObserverInterface observer);
+    void Detach(ObserverInterface observer);
+}

@@ -1,0 +1,3 @@
+public interface ObserverInterface {
+    void Update(ObservationSubjectInterface theChangedSubject);
+}

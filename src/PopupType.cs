@@ -1,0 +1,6 @@
+public enum PopupType {
+    PURCHASE_FAILED,
+    HD_LANG_SELECT,
+    HD_SYNC_REQUEST,
+    HD_GAME_INFO
+}

@@ -1,0 +1,4 @@
+namespace _3match.scripts.tutorial {
+    public class Token {
+    }
+}

@@ -1,0 +1,4 @@
+// Stand-in for DOTween (DG.Tweening.TweenCallback).
+namespace DG.Tweening {
+    public delegate void TweenCallback();
+}

@@ -1,0 +1,7 @@
+// Stand-in for StrangeIoC (strange.extensions.context.api.ContextStartupFlags).
+namespace strange.extensions.context.api {
+    public enum ContextStartupFlags {
+        AUTOMATIC = 0,
+        MANUAL_LAUNCH = 1
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for TextMeshPro (TMPro.FontStyles).
+namespace TMPro {
+    public enum FontStyles {
+        Normal = 0,
+        Bold = 1
+    }
+}
