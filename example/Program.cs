@@ -44,8 +44,9 @@ public static class Program {
             toggle.isOn = !toggle.isOn;
             return SETTLE_SECONDS;
         }
-        foreach (Component component in target.GetComponentsInChildren<Component>().Where(c => c.gameObject == target)) {
-            MethodInfo method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length <= 1);
+        foreach (Component component in target.GetComponents<Component>()) {
+            MethodInfo method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1]
+                && (words.Length == 3 ? m.GetParameters().Length == 1 : m.GetParameters().All(p => p.IsOptional)));
             if (method != null) {
                 method.Invoke(component, method.GetParameters().Select(p => Argument(p, words)).ToArray());
                 return SETTLE_SECONDS;
@@ -76,7 +77,9 @@ public static class Program {
 
     static void Print(Transform transform, int depth) {
         TextMeshProUGUI text = transform.GetComponent<TextMeshProUGUI>();
-        Console.WriteLine(new string(' ', depth * 2) + transform.name + (text != null ? ": " + text.text : ""));
+        Toggle toggle = transform.GetComponent<Toggle>();
+        Console.WriteLine(new string(' ', depth * 2) + transform.name + (text != null ? ": " + text.text : "")
+            + (toggle != null ? (toggle.isOn ? " [on]" : " [off]") : ""));
         for (int i = 0; i < transform.childCount; i++) {
             if (transform.GetChild(i).gameObject.activeSelf) {
                 Print(transform.GetChild(i), depth + 1);

@@ -63,6 +63,10 @@ namespace UnityEngine {
             return components.FirstOrDefault(c => type.IsInstanceOfType(c));
         }
 
+        public T[] GetComponents<T>() {
+            return components.OfType<T>().ToArray();
+        }
+
         public T[] GetComponentsInChildren<T>() {
             var found = new List<T>();
             if (activeInHierarchy) {
