@@ -1,7 +1,6 @@
 // Stand-in for TextMeshPro (TMPro.FontStyles).
 namespace TMPro {
     public enum FontStyles {
-        Normal = 0,
-        Bold = 1
+        Normal = 0
     }
 }

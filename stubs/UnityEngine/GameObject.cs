@@ -24,9 +24,6 @@ namespace UnityEngine {
             }
         }
 
-        public GameObject() : this("New Game Object") {
-        }
-
         public bool activeSelf { get { return activeSelfValue; } }
 
         public bool activeInHierarchy {

@@ -41,9 +41,5 @@ namespace UnityEngine {
         public override int GetHashCode() {
             return base.GetHashCode();
         }
-
-        public override string ToString() {
-            return name;
-        }
     }
 }

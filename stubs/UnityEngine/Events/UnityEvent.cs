@@ -1,18 +1,13 @@
 // Stand-in for the Unity engine (UnityEngine.Events.UnityEvent): AddPersistentListener stands for a
-// handler wired in the scene, AddListener for one added at run time.
+// handler wired in the scene.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events {
     public class UnityEvent {
         readonly List<UnityAction> persistent = new List<UnityAction>();
-        readonly List<UnityAction> runtime = new List<UnityAction>();
 
         public void AddPersistentListener(UnityAction call) {
             persistent.Add(call);
-        }
-
-        public void AddListener(UnityAction call) {
-            runtime.Add(call);
         }
 
         public int GetPersistentEventCount() {
@@ -21,7 +16,6 @@ namespace UnityEngine.Events {
 
         public void Invoke() {
             persistent.ForEach(call => call());
-            runtime.ForEach(call => call());
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for StrangeIoC (strange.extensions.context.api.ContextStartupFlags).
 namespace strange.extensions.context.api {
     public enum ContextStartupFlags {
-        AUTOMATIC = 0,
-        MANUAL_LAUNCH = 1
+        AUTOMATIC = 0
     }
 }
