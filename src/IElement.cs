@@ -162,6 +162,3 @@ public class HDElementSafeBox : IElement {
 
 public class HDElementSafeBoxRing : IElement {
 }
-
-public class ET : IElement {
-}

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using CloudDatabase;
 using Facebook.Unity;
 using strange.extensions.context.impl;
@@ -21,6 +23,9 @@ public abstract class GameTest {
         AudioSFX.muted = AudioBGM.muted = false;
         FB.LogOut();
         CloudStore.SignOut();
+        CloudStore.DeleteAll();
+        // The bonus-room check goes to a closed port on this machine unless a test serves it.
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
     }
 
     /// <summary>Builds the example host's room scene and runs its first frame.</summary>

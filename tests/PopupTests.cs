@@ -74,7 +74,6 @@ public class PopupTests : GameTest {
     // First connect uploads; later connects offer the saved state (cancel keeps local, load restores and restarts).
     [Fact]
     public void SettingsFacebook() {
-        CloudStore.DeleteAll();
         StartRoom();
         var s = Settings();
         var p = Get<Player>();
