@@ -7,23 +7,23 @@ namespace CloudDatabase {
     public static class CloudStore {
         static readonly Dictionary<string, Dictionary<string, int>> states = new Dictionary<string, Dictionary<string, int>>();
 
-        public static string UserId { get; private set; }
+        static string userId;
 
         public static void SignIn(string userId) {
-            UserId = userId;
+            CloudStore.userId = userId;
         }
 
         public static void SignOut() {
-            UserId = null;
+            userId = null;
         }
 
         public static void Save(Dictionary<string, int> values) {
-            states[UserId] = values;
+            states[userId] = values;
         }
 
         public static void Load(Action<Dictionary<string, int>> callback) {
             Dictionary<string, int> values;
-            callback(states.TryGetValue(UserId, out values) ? values : null);
+            callback(states.TryGetValue(userId, out values) ? values : null);
         }
 
         public static void DeleteAll() {
