@@ -67,10 +67,12 @@ public class HDContext : MVCSContext
             injectionBinder.Bind<PopupCommand>().ToSingleton().CrossContext();
             injectionBinder.Bind<GemPurchaseCommand>().ToSingleton().CrossContext();
             injectionBinder.Bind<LifePurchaseCommand>().ToSingleton().CrossContext();
-            injectionBinder.Bind<StartCommand>().ToSingleton().CrossContext();
-            injectionBinder.Bind<LoadSelfDataFromServerCommand>().ToSingleton().CrossContext();
             injectionBinder.Bind<PreLevelBoosterEnableCommand>().ToSingleton().CrossContext();
         }
+
+        // Each context's own, so they run their coroutines on this context's view.
+        injectionBinder.Bind<StartCommand>().ToSingleton();
+        injectionBinder.Bind<LoadSelfDataFromServerCommand>().ToSingleton();
 
         // Called in every context, but bindElement binds only in the root. Each ElementType is the
         // name an IElement is resolved by; NONE maps to ElementSpawn.

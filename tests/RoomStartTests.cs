@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.IO;
 using System.Threading;
-using System.Threading.Tasks;
 using _3match.scripts.tutorial;
 using HyperCasual.Player;
 using strange.extensions.context.impl;
@@ -27,24 +26,30 @@ public class RoomStartTests : GameTest {
         }
     }
 
-    // A proxy answering one request with body; null: a closed port.
+    static string served;
+    static TcpListener proxy;
+
+    // A proxy answering every request that reaches it with the body last served; null: a closed port.
     static void Serve(string body) {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port);
-        if (body == null) {
-            l.Stop();
-            return;
-        }
-        Task.Run(() => {
-            using (TcpClient c = l.AcceptTcpClient())
-            using (var w = new StreamWriter(c.GetStream())) {
-                for (var r = new StreamReader(c.GetStream()); r.ReadLine()?.Length > 0; ) {
+        if (proxy == null) {
+            proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            new Thread(() => {
+                for (;;) {
+                    try {
+                        using (TcpClient c = proxy.AcceptTcpClient())
+                        using (var w = new StreamWriter(c.GetStream())) {
+                            for (var r = new StreamReader(c.GetStream()); r.ReadLine()?.Length > 0; ) {
+                            }
+                            w.Write("HTTP/1.1 200 OK\r\nContent-Length: " + served.Length + "\r\nConnection: close\r\n\r\n" + served);
+                        }
+                    } catch (IOException) {
+                    }
                 }
-                w.Write("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-            }
-            l.Stop();
-        });
+            }) { IsBackground = true }.Start();
+        }
+        served = body ?? served;
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + (body == null ? 9 : ((IPEndPoint)proxy.LocalEndpoint).Port));
     }
 
     static bool? Check(string body) {
@@ -62,6 +67,10 @@ public class RoomStartTests : GameTest {
         StartRoom();
         Wait(() => GetNextRoom() == "Beach");
         Assert.Equal("2026-12-20", GetNextRoomActivated());
+        Serve("br;Park;2027-01-05");
+        HDRoomRoot.instance.Restart();
+        Wait(() => GetNextRoom() == "Park");
+        Assert.Equal("2027-01-05", GetNextRoomActivated());
         Assert.True(Check("br;Beach;2026-12-20"));
         foreach (string bad in new[] { "xx;Park;1", "br;Park;", null }) {
             Assert.False(Check(bad));
