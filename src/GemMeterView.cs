@@ -15,11 +15,12 @@ public class GemMeterView : View, ObserverInterface
   int amount = -1;
   int prevAmount = -1;
   bool animationPending;
+  Coroutine gemAnimation;
 
   public void UpdateGemAmount(int newAmount, int previousAmount)
   {
     // An increase is stored and animated later by ExecutePendingAnimationIfAny; a decrease or no
-    // change is written immediately.
+    // change is written immediately and drops a pending or running count-up.
     if(newAmount > previousAmount)
     {
         amount = newAmount;
@@ -28,6 +29,8 @@ public class GemMeterView : View, ObserverInterface
     }
     else
     {
+        animationPending = false;
+        if (gemAnimation != null) StopCoroutine(gemAnimation);
         txtGemAmount.text = newAmount.ToString();
     }
   }
@@ -65,7 +68,8 @@ public class GemMeterView : View, ObserverInterface
         if (animationPending)
         {
             animationPending = false;
-            StartCoroutine(AnimateGemAmount(amount, prevAmount));
+            if (gemAnimation != null) StopCoroutine(gemAnimation);
+            gemAnimation = StartCoroutine(AnimateGemAmount(amount, prevAmount));
         }
     }
 

@@ -81,11 +81,13 @@ public sealed class HDShroudView : MonoBehaviour {
     }
 
     IEnumerator CoroutineFade(bool fadeIn, TweenCallback onComplete) {
-        if (!fadeIn) {
+        if (fadeIn) {
+            references++;
+        } else {
             references--;
         }
         // Animates only when no other fade in is still active.
-        if (references == 0) {
+        if (references == (fadeIn ? 1 : 0)) {
             SetVisible();
             Action<float> fadeOpacity = (t) => {
                 var c = image.color;
@@ -102,9 +104,6 @@ public sealed class HDShroudView : MonoBehaviour {
             // Forces the exact end value since the loop exits before t reaches the duration.
             fadeOpacity(FADE_DURATION);
             SetVisible(fadeIn);
-        }
-        if (fadeIn) {
-            references++;
         }
         // The callback runs whether or not an animation was played.
         onComplete?.Invoke();

@@ -27,6 +27,7 @@ public class HDStuffSelectionSecond : MonoBehaviour
         if (activated && tutorialArrows != null)
         {
             tutorialArrows.SetActive(false);
+            tutorialArrows.transform.DOKill();
             activated = false;
         }
     }

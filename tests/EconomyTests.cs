@@ -76,6 +76,18 @@ public class EconomyTests : GameTest {
         Assert.Equal("30", t.text);
         g.Spend(5);
         Assert.Equal("25", t.text);
+        // A decrease drops a pending or running count-up.
+        g.Add(10);
+        g.Spend(5);
+        m.ExecutePendingAnimationIfAny();
+        Engine.Run(3);
+        Assert.Equal("30", t.text);
+        g.Add(10);
+        m.ExecutePendingAnimationIfAny();
+        Engine.Run(1);
+        g.Spend(5);
+        Engine.Run(2);
+        Assert.Equal("35", t.text);
         m.SetVisible(false);
         Assert.False(On("Room/HUD/GemMeter/Icon") || On("Room/HUD/GemMeter/Meter"));
         m.SetVisible();
