@@ -9,7 +9,7 @@ using HyperCasual.Player;
 /// </summary>
 public class HDFirebase : strange.extensions.mediation.impl.View {
     public static HDFirebase Instance;
-    public static bool BackgroudSyncIsEnabled;
+    public static bool BackgroundSyncIsEnabled;
 
     [Inject] public Player player { get; set; }
 

@@ -3,7 +3,7 @@
 /// </summary>
 public class HDLangSelectView : PopupView {
     public void OnLanguageSelected(string locale) {
-        HDLocalization.UpdtaeLang(locale);
+        HDLocalization.UpdateLang(locale);
         OnCancel();
     }
 }

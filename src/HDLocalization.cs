@@ -17,7 +17,7 @@ public class HDLocalization : MonoBehaviour
     const string DEFAULT_LOCALE = "en"; // язык по умолчанию, если не выбран другой
 
     /// <summary>
-    /// Created lazily on the first GetString or GetCurrentLocale; UpdtaeLang does nothing until
+    /// Created lazily on the first GetString or GetCurrentLocale; UpdateLang does nothing until
     /// then.
     /// </summary>
     static HDLocalization instance;
@@ -63,7 +63,7 @@ public class HDLocalization : MonoBehaviour
     /// Обновление языка
     /// </summary>
     /// <param name="locale"></param>
-    public static void UpdtaeLang(string locale)
+    public static void UpdateLang(string locale)
     {
         // Before the first lookup has created the instance this does nothing, not even saving the
         // choice.
@@ -318,7 +318,7 @@ public class HDLocalization : MonoBehaviour
     }
 
     private string currentLocale = DEFAULT_LOCALE; // We start off in English by default.
-    public static readonly string[] Locations = new string[] {
+    public static readonly string[] Locales = new string[] {
         "pt", // Put all the available locales in here.
         "cn",
         "de",

@@ -106,24 +106,24 @@ public class HDSettingsView : PopupView
     void LogoutFacebook()
     {
         Facebook.Unity.FB.LogOut();
-        StartCoroutine("CheckForSuccussfulLogout");
+        StartCoroutine("CheckForSuccessfulLogout");
     }
 
     /// <summary>
     /// Polls every 0.1 seconds until Facebook reports logged out, then updates the button and
     /// Firebase.
     /// </summary>
-    IEnumerator CheckForSuccussfulLogout()
+    IEnumerator CheckForSuccessfulLogout()
     {
         if(Facebook.Unity.FB.IsLoggedIn)
         {
             yield return new WaitForSeconds(0.1f);
-            StartCoroutine("CheckForSuccussfulLogout");
+            StartCoroutine("CheckForSuccessfulLogout");
 
         }
         else
         {
-            SetStateUsLoggedIn(false);
+            SetStateIsLoggedIn(false);
             HDFirebase.Instance.FacebookIsLoggedIn();
         }
     }
@@ -135,11 +135,11 @@ public class HDSettingsView : PopupView
         if (!Facebook.Unity.FB.IsLoggedIn)
         {
             Debug.Log("IsLoggedIn  = not");
-            SetStateUsLoggedIn(false);
+            SetStateIsLoggedIn(false);
             return;
         }
 
-        SetStateUsLoggedIn(true);
+        SetStateIsLoggedIn(true);
         // Syncing only runs after a confirmed login.
         RequestGameStateSync();
 
@@ -156,7 +156,7 @@ public class HDSettingsView : PopupView
                 // overrides remote with the local state
                 HDFirebase.Instance.SaveCurrentGameState();
                 // Background sync is enabled on every branch once the choice is settled.
-                HDFirebase.BackgroudSyncIsEnabled = true;
+                HDFirebase.BackgroundSyncIsEnabled = true;
             } else {
                 var view = popup.Open<HDSyncRequestPopupView>(PopupType.HD_SYNC_REQUEST);
                 // Open may return null, in which case no choice is offered and background sync
@@ -167,11 +167,11 @@ public class HDSettingsView : PopupView
                     view.SetLoadingLevel(newState.level);
                     view.SetLoadingCoinsAmount(newState.coinsAmount);
                     view.SetOnCancel(() => {
-                        HDFirebase.BackgroudSyncIsEnabled = true;
+                        HDFirebase.BackgroundSyncIsEnabled = true;
                     });
                     view.SetOnLoad(() => {
                         HDFirebase.Instance.LoadGameState(newState, HDRoomRoot.instance.Restart);
-                        HDFirebase.BackgroudSyncIsEnabled = true;
+                        HDFirebase.BackgroundSyncIsEnabled = true;
                     });
                 }
             }
@@ -190,11 +190,11 @@ public class HDSettingsView : PopupView
 
     void InitFBButton()
     {
-        SetStateUsLoggedIn(Facebook.Unity.FB.IsLoggedIn);
+        SetStateIsLoggedIn(Facebook.Unity.FB.IsLoggedIn);
        
     }
 
-    private void SetStateUsLoggedIn(bool isLoggedIn)
+    private void SetStateIsLoggedIn(bool isLoggedIn)
     {
         if(isLoggedIn)
         {

@@ -19,7 +19,7 @@ public abstract class GameTest {
         PlayerPrefs.DeleteAll();
         Context.firstContext = null;
         HDGlobal.crossContext = null;
-        HDFirebase.BackgroudSyncIsEnabled = false;
+        HDFirebase.BackgroundSyncIsEnabled = false;
         AudioSFX.muted = AudioBGM.muted = false;
         FB.LogOut();
         CloudStore.SignOut();

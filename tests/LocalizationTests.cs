@@ -39,7 +39,7 @@ public class LocalizationTests : GameTest {
         Assert.Equal("Échec de l'achat", Find<TextMeshProUGUI>("Room/Popups/PurchaseFailed/Title").text);
         Engine.Reset();
         Assert.Equal("Paramètres", HDLocalization.GetString("SETTINGS"));
-        HDLocalization.UpdtaeLang("xx");
+        HDLocalization.UpdateLang("xx");
         Assert.Equal("xx", HDLocalization.GetSelectedLocale());
         Assert.Equal("Settings", HDLocalization.GetString("SETTINGS"));
     }
@@ -67,7 +67,7 @@ public class LocalizationTests : GameTest {
         TMP_FontAsset f = t.font;
         Title("PurchaseFailed");
         Assert.Equal("NotoSansSC-Bold SDF", t.font.name);
-        HDLocalization.UpdtaeLang("de");
+        HDLocalization.UpdateLang("de");
         Assert.Same(f, t.font);
     }
 

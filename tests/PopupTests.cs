@@ -81,12 +81,12 @@ public class PopupTests : GameTest {
         p.LastPlayedLevelNumber = 9;
         p.Coins = 300;
         s.OnFBConnectionPress();
-        Assert.True(Fb("Green") && !Fb("Yellow") && !Fb("Red") && HDFirebase.BackgroudSyncIsEnabled);
+        Assert.True(Fb("Green") && !Fb("Yellow") && !Fb("Red") && HDFirebase.BackgroundSyncIsEnabled);
         s.OnFBConnectionPress();
         Assert.True(Fb("Red") && !Fb("Green"));
         p.LastPlayedLevelNumber = 2;
         p.Coins = 5;
-        HDFirebase.BackgroudSyncIsEnabled = false;
+        HDFirebase.BackgroundSyncIsEnabled = false;
         s.OnFBConnectionPress();
         var v = Find<HDSyncRequestPopupView>(P + "SyncRequest");
         Assert.True(On(P + "SyncRequest"));
@@ -94,7 +94,7 @@ public class PopupTests : GameTest {
         Assert.Equal("2 5 9 300", string.Join(" ", Text(q + "currentLevelText"), Text(q + "currentCoinsText"),
             Text(q + "loadingLevelText"), Text(q + "loadingCoinsText")));
         v.OnCancel();
-        Assert.True(!On(P + "SyncRequest") && HDFirebase.BackgroudSyncIsEnabled && p.Coins == 5);
+        Assert.True(!On(P + "SyncRequest") && HDFirebase.BackgroundSyncIsEnabled && p.Coins == 5);
         s.OnFBConnectionPress();
         s.OnFBConnectionPress();
         v.OnLoadPressed();
@@ -111,7 +111,7 @@ public class PopupTests : GameTest {
         Facebook.Unity.FB.LogOut();
         UnityEngine.Object.Destroy(RoomScene.Find(P + "SyncRequest"));
         Settings().OnFBConnectionPress();
-        Assert.True(On(S + "FBConnect/Green") && !HDFirebase.BackgroudSyncIsEnabled);
+        Assert.True(On(S + "FBConnect/Green") && !HDFirebase.BackgroundSyncIsEnabled);
     }
 
     [Fact]
