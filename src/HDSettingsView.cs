@@ -221,34 +221,34 @@ public class HDSettingsView : PopupView
     {
         // The support mail subject packs the ID, level, last complete room, viewed-room value and
         // build into one string.
-        string uForUserIdentifir = "U";
+        string viewedRoomPrefix = "U";
         string pViewPrefsKey = "unlocking-room-viewed-";
 
         int lastCompleteRoom = player.GetLastCompleteRoom();
         // Replaces the room number with the stored viewed value for that room, defaulting to 0.
         lastCompleteRoom = PlayerPrefs.GetInt(pViewPrefsKey + lastCompleteRoom.ToString(), 0);
-        string startTime = uForUserIdentifir + lastCompleteRoom.ToString();
+        string viewedRoomTxt = viewedRoomPrefix + lastCompleteRoom.ToString();
 
-        string vrsonTxt;
+        string regionTxt;
         string idTxt = "id" + statsManager.getUIDView();
         // EU players send no ID and are tagged EU instead.
         if (GDPRUtils.IsEUCountry())
         {
-            vrsonTxt = "EU";
+            regionTxt = "EU";
             idTxt = "";
         }
         else
         {
-            vrsonTxt = "";
+            regionTxt = "";
         }
 
         Application.OpenURL("mailto:" + "support@studio.example" + "?subject="
             + idTxt
             + "L" + player.LevelNumber
             + "R" + player.GetLastCompleteRoom()
-            + startTime
+            + viewedRoomTxt
             + "V" + "hc1.3.12g"
-            + vrsonTxt
+            + regionTxt
             );
 
     }

@@ -62,9 +62,9 @@ public sealed class HDShroudView : MonoBehaviour {
       }
     }
 
-    void StartFade(bool inOrOut, TweenCallback onComplete) {
+    void StartFade(bool fadeIn, TweenCallback onComplete) {
       if (shroudIsEnabled) {
-        StartCoroutine(CoroutineFade(inOrOut, onComplete));
+        StartCoroutine(CoroutineFade(fadeIn, onComplete));
       } else if (onComplete != null) {
         onComplete();
       }
