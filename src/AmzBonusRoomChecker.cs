@@ -34,8 +34,8 @@ public class AmzBonusRoomChecker : MonoBehaviour {
 
                 // Any mismatch leaves the previously stored name and start date untouched.
                 if (result.Length >= 3 && result[0] == "br" && result[1] != "" && result[2] != "") {
-                    brName       = result[1].ToString();
-                    brStartDate  = result[2].ToString();
+                    brName       = result[1];
+                    brStartDate  = result[2];
                     succeed = true;
                 }
                 else {

@@ -98,6 +98,6 @@ public class GemItemView : View {
 
     public void OnPurchaseFailed() {
         gBusyShroud.SetActive(false);
-        popupCommand.Open(PopupType.PURCHASE_FAILED, (TweenCallback)null);
+        popupCommand.Open(PopupType.PURCHASE_FAILED, null);
     }
 }

@@ -27,9 +27,8 @@ public sealed class GemShopView : PopupView
     var maxHeight = parentRect.rect.height;
     var viewWidth = GetComponent<RectTransform>().rect.width;
     var viewHeight = GetComponent<RectTransform>().rect.height;
-    float deltaScale = 1.0f;
     // For example a 1920-high parent and a 1280-high view give a scale of 1.5.
-    deltaScale = maxHeight * 1.0f / viewHeight; // viewport is allowed for crop view horizontally!
+    float deltaScale = maxHeight / viewHeight; // viewport is allowed for crop view horizontally!
     transform.localScale = Vector3.one * deltaScale;
     transform.localPosition = new Vector3(0, 0, 10);
   }

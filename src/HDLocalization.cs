@@ -75,7 +75,7 @@ public class HDLocalization : MonoBehaviour
             instance.SetLocale(locale);
 
             // Запросить обновление текса у элементов
-            HDTextLocalization[] localizationObjects = Resources.FindObjectsOfTypeAll<HDTextLocalization>() as HDTextLocalization[];
+            HDTextLocalization[] localizationObjects = Resources.FindObjectsOfTypeAll<HDTextLocalization>();
             // FindObjectsOfTypeAll also returns inactive objects, so hidden texts are refreshed
             // too.
             if (localizationObjects != null && localizationObjects.Length > 0)

@@ -87,7 +87,7 @@ public class TutorialData {
     /// </summary>
     public TutorialData SetTargetableTokens(List<Token> targetableTokens) {
         for (int i = 0; i < targetableTokens.Count; i++) {
-            this.targetableTokens.Add((Token)targetableTokens[i]);
+            this.targetableTokens.Add(targetableTokens[i]);
         }
 
         return this;
