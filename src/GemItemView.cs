@@ -81,7 +81,7 @@ public class GemItemView : View {
             // Timer, status and lives are set before the room checks run.
             TimerUtils.AddTimeToTimer(120, "infinite-life-expired");
             Player.SetSPStatus(1);
-            player.Lives = 5;
+            player.Lives = PlayerLife.MAX;
             HDRoomRoot.instance.CheckInfiniteLifeEx();
             HDRoomRoot.instance.CheckAndShowSP();
         }

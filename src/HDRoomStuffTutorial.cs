@@ -34,9 +34,7 @@ public sealed class HDRoomStuffTutorial : HDRoomAndMapTutorial {
 	}
 
 	protected override bool IsComplete () {
-		// 5 is Step.COMPLETE, so passing ACCEPT_STUFF_VARIANT's follow-up step PLAY_LEVEL and
-		// beyond ends the tutorial.
-		return currentStep >= 5;
+		return currentStep >= (int) Step.COMPLETE;
 	}
 
 	/// <summary>

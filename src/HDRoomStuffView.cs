@@ -171,7 +171,7 @@ public sealed class HDRoomStuffView : MonoBehaviour {
 
 	public void SetVariantActive(int index, bool active = true) {
 		// Indices outside 0..2 fall back to the first variant. For example, 5 shows Stuff-1.
-		activeVariantIndex = (index >= 0 && index <= 2) ? index : 0;
+		activeVariantIndex = (index >= 0 && index < VARIANT_COUNT) ? index : 0;
 		if (stuffVariant1 != null) {
 			stuffVariant1.SetActive((activeVariantIndex == 0) && active);
 			if (stuffVariant1.active) {
@@ -209,7 +209,7 @@ public sealed class HDRoomStuffView : MonoBehaviour {
 	}
 
 	public int GetVariant() {
-		if (activeVariantIndex < 0 || activeVariantIndex > 2) {
+		if (activeVariantIndex < 0 || activeVariantIndex >= VARIANT_COUNT) {
 			activeVariantIndex = 0;
 		}
 		return activeVariantIndex;

@@ -91,9 +91,7 @@ public sealed class HDShroudView : MonoBehaviour {
             SetVisible();
             Action<float> fadeOpacity = (t) => {
                 var c = image.color;
-                // The multiplier 4 is the inverse of the 0.25 second duration, so t runs the alpha
-                // from 0 to opacity.
-                c.a = (fadeIn ? t : FADE_DURATION - t) * 4 * opacity;
+                c.a = (fadeIn ? t : FADE_DURATION - t) / FADE_DURATION * opacity;
                 image.color = c;
             };
             var startedTime = Time.time;

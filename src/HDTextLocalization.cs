@@ -83,7 +83,7 @@ public class HDTextLocalization : MonoBehaviour {
         // Fonts are only swapped when the locale actually changes.
         if (string.IsNullOrEmpty(currentLocale) || locale == currentLocale) return;
         locale = currentLocale;
-        if (locale == "cn" && GetChineseFont() != null) {
+        if (locale == HDLocalization.CHINESE && GetChineseFont() != null) {
             textBox.font = GetChineseFont();
             textBox.fontStyle = FontStyles.Normal;
 

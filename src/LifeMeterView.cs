@@ -57,7 +57,7 @@ public sealed class LifeMeterView : View, ObserverInterface
 
     void UpdateLife(int lifeCount) {
         // Five lives is the cap, so reaching it stops the countdown unless in unlimited mode.
-        if (!unlimitedMode && lifeCount >= 5) {
+        if (!unlimitedMode && lifeCount >= PlayerLife.MAX) {
             StopTicking();
         }
     }
@@ -73,12 +73,12 @@ public sealed class LifeMeterView : View, ObserverInterface
     }
     
     void StartTicking(int life, DateTime started) {
-        if (life >= 5) {
+        if (life >= PlayerLife.MAX) {
             isTimerEnd = true;
             return;
         }
         StopTicking();
-        if (life >= 5) {
+        if (life >= PlayerLife.MAX) {
             SetTimeText("");
         } else {
             isTimerEnd = false;
